@@ -24,7 +24,7 @@ namespace ClickPictureControl
             set
             {
                 _NormalImage = value;
-                if (!_Pressed)
+                if (!_Pressed && this.Enabled)
                 {
                     base.Image = _NormalImage;
                 }
@@ -155,8 +155,7 @@ namespace ClickPictureControl
                 return;
             }
 
-            // Width and Height themselves count as inside, one pixel past the last client pixel.
-            if (e.X < 0 || e.X > this.Width || e.Y < 0 || e.Y > this.Height)
+            if (e.X < 0 || e.X >= this.Width || e.Y < 0 || e.Y >= this.Height)
             {
                 SetPressState(false);
             }
@@ -191,9 +190,6 @@ namespace ClickPictureControl
         {
         }
 
-        /// <summary>
-        /// Ignores Enabled, so a call while disabled replaces the disabled image.
-        /// </summary>
         private void SetPressState(bool Pressed)
         {
             if (Pressed)
@@ -204,7 +200,7 @@ namespace ClickPictureControl
             else
             {
                 _Pressed = false;
-                base.Image = _NormalImage;
+                base.Image = this.Enabled ? _NormalImage : _DisabledImage;
             }
         }
     }
