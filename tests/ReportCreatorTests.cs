@@ -223,7 +223,7 @@ public class ReportCreatorTests : IDisposable
 
     static int Images(string pdf)
     {
-        return Poppler("pdfimages", "-list \"" + pdf + "\"").Split('\n').Count(line => Regex.IsMatch(line, @"^\s*\d+\s+\d+\s+image "));
+        return Poppler("pdfimages", "-q -list \"" + pdf + "\"").Split('\n').Count(line => Regex.IsMatch(line, @"^\s*\d+\s+\d+\s+image "));
     }
 
     static string Poppler(string tool, string arguments)
