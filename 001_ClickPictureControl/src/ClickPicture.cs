@@ -124,6 +124,8 @@ namespace ClickPictureControl
     
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            base.OnMouseDown(e);
+
             if(this.Enabled)
             {
                 SetPressState(true);
@@ -137,6 +139,8 @@ namespace ClickPictureControl
         /// </summary>
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            base.OnMouseUp(e);
+
             if (_Pressed && Enabled)
             {
                 base.OnClick(e);

@@ -69,11 +69,13 @@ namespace CreateDiagnosticPDF
             }
             Document doc = null;
             PdfWriter writer = null;
+            FileStream OutputStream = null;
 
             try
             {
                 doc = new Document(PageSize.A4);
-                writer = PdfWriter.GetInstance(doc, new FileStream(OutputFilePath, FileMode.Create));
+                OutputStream = new FileStream(OutputFilePath, FileMode.Create);
+                writer = PdfWriter.GetInstance(doc, OutputStream);
 
                 doc.Open();
                 doc.SetMargins(0, 0, 0, 0);
@@ -140,7 +142,7 @@ namespace CreateDiagnosticPDF
                     }
                 }
                 // The PdfWriter writes and closes the FileStream when the document closes. If an
-                // exception is thrown, neither is closed here.
+                // exception is thrown, the FileStream is closed and the partly written file deleted.
                 if (doc.IsOpen())
                 {
                     doc.Close();
@@ -148,6 +150,11 @@ namespace CreateDiagnosticPDF
             }
             catch (System.Exception ex)
             {
+                if (OutputStream != null)
+                {
+                    OutputStream.Close();
+                    File.Delete(OutputFilePath);
+                }
                 System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
@@ -244,10 +251,12 @@ namespace CreateDiagnosticPDF
             PdfSmartCopy copy = null;
             string InputFilename = _TemplatePDFPath;
             MemoryStream ms = null;
+            FileStream OutputStream = null;
             try
             {
                 document = new Document();
-                copy = new PdfSmartCopy(document, new FileStream(OutputFilePath, FileMode.Create));
+                OutputStream = new FileStream(OutputFilePath, FileMode.Create);
+                copy = new PdfSmartCopy(document, OutputStream);
                 document.Open();
                 foreach (ReportInfoClass Info in ReportInfoList)
                 {
@@ -327,6 +336,11 @@ namespace CreateDiagnosticPDF
             }
             catch (System.Exception ex)
             {
+                if (OutputStream != null)
+                {
+                    OutputStream.Close();
+                    File.Delete(OutputFilePath);
+                }
                 System.Windows.Forms.MessageBox.Show(string.Format("Something went wrong with the export of the file:\r\n{0}\r\n{1}", OutputFilePath, ex.Message));
                 return false;
             }
@@ -592,12 +606,14 @@ namespace CreateDiagnosticPDF
             else
             {
                 // When the content is wider than the target, the padding is dropped and the
-                // natural widths are kept, so the table can be wider than the page.
+                // columns share the target width in the ratio of their natural widths.
                 CellWidth1 = (int)Widths[0];
                 CellWidth2 = (int)Widths[1];
                 CellWidth3 = (int)Widths[2];
             }
             HeaderTable.SetTotalWidth(new float[3] { CellWidth1, CellWidth2, CellWidth3 });
+            // The page lays the table out at the full target width, so it is measured at that width.
+            HeaderTable.TotalWidth = TableTargetWidth;
 
             // TotalHeight is valid only after SetTotalWidth, so the width has to be set first.
             Document CustomerDocumentPage = new Document(new Rectangle(TableTargetWidth, HeaderTable.TotalHeight));

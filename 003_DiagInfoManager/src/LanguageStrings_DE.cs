@@ -24,7 +24,7 @@ namespace DiagInfoManager
         public string STR_FileName() { return "Dateiname"; }
         public string STR_CreationDate() { return "Erstellungsdatum"; }
         public string STR_ScreenshotPreview() { return "Bildschirmfoto-Vorschau"; }
-        public string STR_DelPrintedFiles() { return "Gedruckte Datei vom Computer löschen"; }
+        public string STR_DelPrintedFiles() { return "Gedruckte Datei vom Tester löschen"; }
         public string STR_CopyPrintedFiles() { return "Kopiere gedruckte Datei auf den Computer"; }
         public string STR_SaveCreatedPDF() { return "Sichere erstellten PDF Datei auf den Computer"; }
         public string STR_OK() { return "OK"; }
