@@ -18,7 +18,7 @@ namespace ClickPictureControl
         /// Hides PictureBox.Image so callers set the normal image; base.Image holds whichever image
         /// is currently shown.
         /// </summary>
-        public Image Image
+        public new Image Image
         {
             get { return _NormalImage; }
             set
