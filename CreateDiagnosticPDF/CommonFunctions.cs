@@ -46,7 +46,7 @@ namespace CreateDiagnosticPDF
             }
             // An empty match list gives false, so the caller can tell that the template lacked the
             // field.
-            return (NamesOfFields.Count > 0) ? true : false;
+            return NamesOfFields.Count > 0;
         }
 
         /// <summary>

@@ -274,19 +274,19 @@ namespace CreateDiagnosticPDF
                     SizeF FirstPageSize = new SizeF(TableField.Box.Width, TableField.Box.Height);
                     SizeF OtherPageSize = new SizeF(TableField_2Page.Box.Width, TableField_2Page.Box.Height);
 
-                    PdfReader ReportLayoutClass;
+                    PdfReader ReportPagesReader;
                     // Version-2 tables use the typed row layout with icons. The older layout uses
                     // two text columns.
                     if (Info.isVersion2)
                     {
-                        ReportLayoutClass = new PdfReader(CreateV2Table(Info.TableItems, FirstPageSize, OtherPageSize));
+                        ReportPagesReader = new PdfReader(CreateV2Table(Info.TableItems, FirstPageSize, OtherPageSize));
                     }
                     else
                     {
-                        ReportLayoutClass = new PdfReader(CreateTable(Info.TableItems, FirstPageSize, OtherPageSize));
+                        ReportPagesReader = new PdfReader(CreateTable(Info.TableItems, FirstPageSize, OtherPageSize));
                     }
                     
-                    var TablePage1 = stamper.GetImportedPage(ReportLayoutClass, 1);
+                    var TablePage1 = stamper.GetImportedPage(ReportPagesReader, 1);
                     TableField.Template = TablePage1;
                     FormFields.ReplacePushbuttonField(Info.TableItems.TableName, TableField.Field);
                     foreach (KeyValuePair<string, string> kvp in Info.SubstituteFields)
@@ -295,7 +295,7 @@ namespace CreateDiagnosticPDF
                     }
                     // Page_Index in the template receives "PageNameString 1/total". If the
                     // template field already has text, the value is appended to it.
-                    CommonFunctions.TryToInsertString(ref FormFields, "Page_Index", string.Format(PageNameString + " 1/{0}", ReportLayoutClass.NumberOfPages));
+                    CommonFunctions.TryToInsertString(ref FormFields, "Page_Index", string.Format(PageNameString + " 1/{0}", ReportPagesReader.NumberOfPages));
                     stamper.FormFlattening = true;
                     stamper.Close();
 
@@ -305,7 +305,7 @@ namespace CreateDiagnosticPDF
                     copy.AddPage(copy.GetImportedPage(inputReader, 1));
                     // Each further table page needs its own stamper pass, because one push-button
                     // can show only one imported page.
-                    for (int _pageIndex = 1; _pageIndex < ReportLayoutClass.NumberOfPages; _pageIndex++)
+                    for (int _pageIndex = 1; _pageIndex < ReportPagesReader.NumberOfPages; _pageIndex++)
                     {
                         ms = new MemoryStream();
                         inputReader = new PdfReader(InputFilename);
@@ -319,8 +319,8 @@ namespace CreateDiagnosticPDF
                             CommonFunctions.TryToInsertString(ref FormFields, kvp.Key, kvp.Value);
                         }
 
-                        CommonFunctions.TryToInsertString(ref FormFields, "Page_Index", string.Format(PageNameString + " {0}/{1}", _pageIndex + 1, ReportLayoutClass.NumberOfPages));
-                        var TablePage1_2 = stamper.GetImportedPage(ReportLayoutClass, _pageIndex + 1);
+                        CommonFunctions.TryToInsertString(ref FormFields, "Page_Index", string.Format(PageNameString + " {0}/{1}", _pageIndex + 1, ReportPagesReader.NumberOfPages));
+                        var TablePage1_2 = stamper.GetImportedPage(ReportPagesReader, _pageIndex + 1);
                         TableField.Template = TablePage1_2;
                         FormFields.ReplacePushbuttonField(Info.TableItems.TableName + "_2", TableField.Field);
                         stamper.FormFlattening = true;
